@@ -267,11 +267,15 @@ namespace LabelDesigning
                 }
 
                 // Print
-                printer.Print(design, 1); // Number of copies 1
+                retVal = printer.Print(design, 1); // Number of copies 1
+                if (retVal != 0)
+                {
+                    break;
+                }
 
                 // The increment comes after printing, so the first label carries serial 0.
                 serialNo++;
-            }   // ※If print halts in the middle. It may be caught to put down yield and confirm it.
+            }   // ※If print halts in the middle, the rest is not sent and the error is shown below.
 
             // Disconnect
             printer.Disconnect();

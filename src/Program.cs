@@ -8,10 +8,10 @@ namespace LabelDesigning
 		/// <summary>
 		/// アプリケーションのメイン エントリ ポイントです。
 		/// </summary>
-		[MTAThread]
+		[STAThread]
 		static void Main() 
 		{
-			// The form runs its message loop on the MTA entry thread.
+			// Windows Forms runs its message loop on a single-threaded apartment.
 			Application.Run(new Form1());
 		}
 	}
