@@ -27,8 +27,7 @@ namespace LabelDesigning.Properties {
                 if (object.ReferenceEquals(_resMgr, null)) {
                     // The name must match the embedded .resources name in this assembly, or
                     // lookups will find nothing.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("LabelDesigning.Properties.Resources", typeof(Resources).Assembly);
-                    _resMgr = temp;
+                    _resMgr = new global::System.Resources.ResourceManager("LabelDesigning.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
