@@ -441,7 +441,7 @@ namespace LabelDesigning
             // These five values are passed in order as the MaxiCode data.
             string[] parameters = { "98104", "2307", "840", "001", "1Z123X560120754868" };
             design.DrawMaxiCode(parameters, 1, 10, 298);
-            // The barcode data, shown with a "(420)" prefix on line 406, holds the same postal
+            // The barcode data, shown with a "(420)" prefix just below, holds the same postal
             // code.
             design.DrawBarCode("&D420981042307", 
                                104, 1, 6, 3, 50, 180, 320, 0);
